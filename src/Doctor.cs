@@ -65,8 +65,8 @@ public class Doctor : MonoBehaviour
 			
 			//move the object to the left
 			Vector3 pos = gameObject.transform.position;
-			// dir is -1 here after the flip, so this moves left.
-			pos.x = pos.x + (dir * moveSpeed * Time.deltaTime);
+			// Moves left whatever dir is, since dir keeps the facing from before a jump.
+			pos.x = pos.x - (moveSpeed * Time.deltaTime);
 			gameObject.transform.position = pos;
 		}
 		
@@ -78,7 +78,7 @@ public class Doctor : MonoBehaviour
 				dir = 1;
 				ChangeDir();
 			}
-			// Moves right by Vector3.right regardless of dir, unlike the left branch.
+			// Moves right by Vector3.right regardless of dir, like the left branch.
 			gameObject.transform.position = transform.position + Vector3.right * moveSpeed * Time.deltaTime;
 		}		
 		

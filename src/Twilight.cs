@@ -49,7 +49,7 @@ public class Twilight : MonoBehaviour {
 			float x;
 			Vector3 v;
 			v = gameObject.transform.position;
-			x = (v.x = gameObject.transform.position.x + dir * (moveSpeed * Time.deltaTime));
+			x = (v.x = gameObject.transform.position.x - (moveSpeed * Time.deltaTime));
 			gameObject.transform.position = v;
 		}
 		else if((Input.GetKey ("right")) && rightAllow == move){
