@@ -55,20 +55,16 @@ public static class Game
 			new GameObject("collide right").transform.parent = block.transform;
 		for (int i = 0; i < 7; i++)
 			new GameObject(i.ToString()).transform.parent = time.futureKey.transform;
+		Place(time.futureSonic, 4, 0, 0);
+		Place(time.pastSonic, 4, -20, 0);
 		foreach (var item in new[] { time.futureSonic, time.pastSonic })
-			item.AddComponent<itemfloat>().topFloat = Place(item, 4, item == time.pastSonic ? -20 : 0, 0).transform.position + new Vector3(0, 0.5f, 0);
+			item.AddComponent<itemfloat>().topFloat = item.transform.position + new Vector3(0, 0.5f, 0);
 
 		var second = Place(new GameObject("second camera"), 0, -20, -10);
 		second.AddComponent<Camera>();
 		second.AddComponent<ManagerTwi>();
-		var doctor = Place(new GameObject("Doctor"), 0, 0, 0);
-		doctor.tag = "Doctor";
-		doctor.AddComponent<Doctor>();
-		doctor.AddComponent<Collider>();
-		var twilight = Place(new GameObject("Twilight"), 0, -20, 0);
-		twilight.tag = "Twilight";
-		twilight.AddComponent<Twilight>();
-		twilight.AddComponent<Collider>();
+		Player<Doctor>("Doctor", 0);
+		Player<Twilight>("Twilight", -20);
 
 		var score = new GameObject("score").AddComponent<ScriptTemplate>();
 		Hand(score, name => new Texture2D(64, 32) { name = name });
@@ -77,6 +73,13 @@ public static class Game
 		score.hundredPos = new Vector2(100, 10);
 		score.tensPos = new Vector2(140, 10);
 		score.remainderPos = new Vector2(180, 10);
+	}
+
+	static void Player<T>(string tag, float y) where T : Component, new()
+	{
+		var player = Place(new GameObject(tag) { tag = tag }, 0, y, 0);
+		player.AddComponent<T>();
+		player.AddComponent<Collider>();
 	}
 
 	static GameObject Place(GameObject o, float x, float y, float z)
@@ -112,12 +115,12 @@ public static class Game
 				other = new GameObject(tag) { tag = tag };
 				other.AddComponent<Collider>();
 			}
-			var pair = (player, other.GetComponent<Collider>());
+			var collider = other.GetComponent<Collider>();
 			if (command == "enter")
-				inside.Add(pair);
+				inside.Add((player, collider));
 			else
-				inside.Remove(pair);
-			player.SendMessage(command == "enter" ? "OnTriggerEnter" : "OnTriggerExit", pair.Item2, SendMessageOptions.DontRequireReceiver);
+				inside.Remove((player, collider));
+			player.SendMessage(command == "enter" ? "OnTriggerEnter" : "OnTriggerExit", collider, SendMessageOptions.DontRequireReceiver);
 		}
 		foreach (var (player, collider) in inside.ToArray())
 			player.SendMessage("OnTriggerStay", collider, SendMessageOptions.DontRequireReceiver);
