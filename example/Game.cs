@@ -75,11 +75,14 @@ public static class Game
 		score.remainderPos = new Vector2(180, 10);
 	}
 
-	static void Player<T>(string tag, float y) where T : Component, new()
+	static void Player<T>(string tag, float y) where T : Component, new() => Place(Tagged(tag), 0, y, 0).AddComponent<T>();
+
+	/// <summary>An object named and tagged alike, with a Collider: a player, or a trigger that a line names.</summary>
+	static GameObject Tagged(string tag)
 	{
-		var player = Place(new GameObject(tag) { tag = tag }, 0, y, 0);
-		player.AddComponent<T>();
-		player.AddComponent<Collider>();
+		var o = new GameObject(tag) { tag = tag };
+		o.AddComponent<Collider>();
+		return o;
 	}
 
 	static GameObject Place(GameObject o, float x, float y, float z)
@@ -109,13 +112,7 @@ public static class Game
 		{
 			var player = GameObject.FindGameObjectWithTag(words[1]);
 			string tag = string.Join(" ", words.Skip(2));
-			var other = GameObject.FindGameObjectWithTag(tag);
-			if (other == null)
-			{
-				other = new GameObject(tag) { tag = tag };
-				other.AddComponent<Collider>();
-			}
-			var collider = other.GetComponent<Collider>();
+			var collider = (GameObject.FindGameObjectWithTag(tag) ?? Tagged(tag)).GetComponent<Collider>();
 			if (command == "enter")
 				inside.Add((player, collider));
 			else
