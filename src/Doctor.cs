@@ -24,9 +24,9 @@ public class Doctor : MonoBehaviour
 	bool jumping;
 	bool sonic; 
 	/// <summary>
-	/// Starts true, so the chest can be opened before any key is picked up.
+	/// Starts false; picking up the key lets the chest be opened.
 	/// </summary>
-	bool key=true; 
+	bool key=false; 
 	bool foot=true;
 	
     void Awake () {

@@ -225,6 +225,7 @@ public class TimeMove : MonoBehaviour
 	
 	void SendBlock2 () {
 		pastBlockTwoB.active = true;
+		pastBlockTwoB.transform.FindChild("collide right").active=true;
 	}
 	
 	void FinalLever () {

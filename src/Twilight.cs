@@ -12,7 +12,7 @@ public class Twilight : MonoBehaviour {
 	private bool rightAllow = true;
 	private bool jumping;
 	private bool foot = true;
-	private bool oil = true;
+	private bool oil = false;
 
 	/// <summary>
 	/// The jump ceiling is 7 units above the start height, e.g. a spawn at y=2 lets the player rise
@@ -169,8 +169,8 @@ public class Twilight : MonoBehaviour {
 	 if(col.gameObject.tag == "Collider Left"){
 			leftAllow = true;
 	  }
-	 // Only leaving ground clears foot; leaving a box does not.
-	 if(col.gameObject.tag == "Ground"){
+	 // Leaving ground or a box clears foot.
+	 if(col.gameObject.tag == "Ground" || col.gameObject.tag == "Box"){
 		foot = false;		
 		}
 	}

@@ -87,16 +87,17 @@ public class GameTests
 		Assert.True(Find("pastBlockOne").transform.FindChild("collide right").active);
 		Press("Doctor", "FutureBoxTwo", "e");
 		Switched(true, "pastBlockTwoB");
+		Assert.True(Find("pastBlockTwoB").transform.FindChild("collide right").active);
+		Press("Twilight", "key", "space");
+		Play("enter Doctor key");
+		Switched(false, "futureKey");
+		Assert.False(Find("futureKey").transform.GetChild(6).active);
 		Press("Doctor", "Chest", "e");
 		Switched(false, "futureChest");
 		Switched(true, "futureOil");
 		Press("Doctor", "Oil", "e");
 		Switched(false, "futureOil");
 		Switched(true, "pastOil");
-		Press("Twilight", "key", "space");
-		Play("enter Doctor key");
-		Switched(false, "futureKey");
-		Assert.False(Find("futureKey").transform.GetChild(6).active);
 	}
 
 	[Fact]
@@ -116,6 +117,10 @@ public class GameTests
 		Assert.Equal(-16.75f, twilight.position.y);
 		Play("enter Twilight Box", "");
 		Assert.Equal(-16.75f, twilight.position.y);
+		// walking off the box drops her
+		Play("exit Twilight Box", "");
+		Assert.Equal(-19.25f, twilight.position.y);
+		Play("enter Twilight Box", "");
 		Play("up", "up left");
 		Assert.Equal(-1, twilight.position.x);
 		Assert.Equal(1, twilight.localScale.x);
@@ -145,13 +150,15 @@ public class GameTests
 		Switched(true, "magicFour", "futureLeverFinalOpen");
 		Switched(false, "futureLeverFinal", "futureGate2");
 		Press("Twilight", "Fix", "space");
-		Switched(false, "futureRustyLever", "pastRustyLever", "pastGate2");
-		Switched(true, "futureFixedLever", "pastFixedLever");
+		Switched(true, "futureRustyLever", "pastRustyLever", "pastGate2");
 		Play("enter Doctor sonic");
 		Press("Doctor", "Oil", "e");
 		Switched(true, "pastOil");
 		Play("enter Twilight Oil");
 		Switched(false, "pastOil");
+		Press("Twilight", "Fix", "space");
+		Switched(false, "futureRustyLever", "pastRustyLever", "pastGate2");
+		Switched(true, "futureFixedLever", "pastFixedLever");
 		Play("enter Twilight TARDIS");
 		Assert.Equal("Win", Game.level);
 	}
@@ -163,6 +170,7 @@ public class GameTests
 		Play("enter Doctor VictoryBox", "");
 		Assert.Equal("sandbox", Game.level);
 		Press("Twilight", "Final Lever", "space");
+		Play("enter Twilight Oil");
 		Press("Twilight", "Fix", "space");
 		Play("");
 		Switched(false, "futureGate2", "pastGate2");
