@@ -24,7 +24,6 @@ public class Twilight : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		bool move = true;
 		// Leaving ground without a jump in progress means walking off an edge, so the player
 		// starts falling.
 		if(foot == false && jumping == false)
@@ -37,22 +36,19 @@ public class Twilight : MonoBehaviour {
 		}
 		
 		
-		// move is always true here, so this only checks that no wall trigger is blocking the left
-		// side.
-		if((Input.GetKey("left")) && leftAllow == move){
+		// Only moves when no wall trigger is blocking the left side.
+		if((Input.GetKey("left")) && leftAllow == true){
 			// Facing is locked while in the air; a mid-jump direction key still moves the player
 			// but does not flip the sprite.
 			if(jumping == false){
 				dir = -1;
 				ChangeDir();
 			}
-			float x;
-			Vector3 v;
-			v = gameObject.transform.position;
-			x = (v.x = gameObject.transform.position.x - (moveSpeed * Time.deltaTime));
-			gameObject.transform.position = v;
+			Vector3 pos = gameObject.transform.position;
+			pos.x = gameObject.transform.position.x - (moveSpeed * Time.deltaTime);
+			gameObject.transform.position = pos;
 		}
-		else if((Input.GetKey ("right")) && rightAllow == move){
+		else if((Input.GetKey ("right")) && rightAllow == true){
 			if(jumping == false){
 				dir = 1;
 				ChangeDir();	
@@ -62,12 +58,10 @@ public class Twilight : MonoBehaviour {
 		
 		// Rising only lasts while grounded stays true; reaching the ceiling or releasing up clears
 		// it and gravity takes over.
-		if((Input.GetKey("up")) && grounded == move){
-			float y;
-			Vector3 w;
-			w = gameObject.transform.position;
-			y = (w.y = gameObject.transform.position.y + (jumpSpeed * Time.deltaTime));
-			gameObject.transform.position = w;
+		if((Input.GetKey("up")) && grounded == true){
+			Vector3 pos = gameObject.transform.position;
+			pos.y = gameObject.transform.position.y + (jumpSpeed * Time.deltaTime);
+			gameObject.transform.position = pos;
 			jumping = true;
 		}		
 		
@@ -78,11 +72,9 @@ public class Twilight : MonoBehaviour {
 	
 	
 	public virtual void  ApplyGravity (){
-		float z;
-		Vector3 v;
-		v = gameObject.transform.position;
-		z = (v.y = gameObject.transform.position.y - (fallSpeed * Time.deltaTime));
-		gameObject.transform.position = v;
+		Vector3 pos = gameObject.transform.position;
+		pos.y = gameObject.transform.position.y - (fallSpeed * Time.deltaTime);
+		gameObject.transform.position = pos;
 	}
 	
 	/// <summary>
@@ -90,22 +82,14 @@ public class Twilight : MonoBehaviour {
 	/// </summary>
 	public virtual void  ChangeDir (){
 		if(dir == -1){
-			int a;
-			Vector3 v;
-			v = gameObject.transform.localScale;
-			float b;
-			a = -1;
-			b = (v.x = a);
-			gameObject.transform.localScale = v;
+			Vector3 scale = gameObject.transform.localScale;
+			scale.x = -1;
+			gameObject.transform.localScale = scale;
 		}
 		else{
-			int c;
-			Vector3 w;
-			w = gameObject.transform.localScale;
-			float d;
-			c = 1;
-			d = (w.x = c);
-			gameObject.transform.localScale = w;
+			Vector3 scale = gameObject.transform.localScale;
+			scale.x = 1;
+			gameObject.transform.localScale = scale;
 			
 		}
 	}
@@ -115,7 +99,6 @@ public class Twilight : MonoBehaviour {
 	/// message several times.
 	/// </summary>
 	public virtual void  OnTriggerStay ( Collider col  ){
-		bool check = true; 
 		if(Input.GetKey("space")){	
 			if(col.gameObject.tag == "sonic")
 				Camera.main.SendMessage("TransferSonic", SendMessageOptions.DontRequireReceiver);
@@ -127,7 +110,7 @@ public class Twilight : MonoBehaviour {
 				Camera.main.SendMessage("FinalLever", SendMessageOptions.DontRequireReceiver);	
 			if(col.gameObject.tag == "key")
 				Camera.main.SendMessage("TransferKey", SendMessageOptions.DontRequireReceiver);
-			if(oil == check){
+			if(oil == true){
 				if(col.gameObject.tag == "Fix")
 					Camera.main.SendMessage("OilLever", SendMessageOptions.DontRequireReceiver);
 			}
