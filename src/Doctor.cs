@@ -36,9 +36,6 @@ public class Doctor : MonoBehaviour
 	
 	void Update () {
 		
-		bool t;
-		t=true;
-		
 		//if you walk off a ledge or reach the jump height,
 		//you are not grounded
 		if (!foot && !jumping)
@@ -54,7 +51,7 @@ public class Doctor : MonoBehaviour
 
 		
 		//press a to move left
-		if (Input.GetKey("a") && leftAllow==t) {
+		if (Input.GetKey("a") && leftAllow==true) {
 			
 			//if you are not currently jumping
 			//change direction and move to the left
@@ -71,7 +68,7 @@ public class Doctor : MonoBehaviour
 		}
 		
 		//press d to move right
-		else if (Input.GetKey("d") && rightAllow==t) {
+		else if (Input.GetKey("d") && rightAllow==true) {
 			//if you are not currently jumping
 			//change direction and move to the right
 			if (!jumping) {
@@ -83,7 +80,7 @@ public class Doctor : MonoBehaviour
 		}		
 		
 		//press w to jump
-		if (Input.GetKey("w") && grounded==t) {
+		if (Input.GetKey("w") && grounded==true) {
 			Vector3 jumpPos = gameObject.transform.position;
 			// Climb rate is frame-rate independent: 8 units per second while w is held and
 			// grounded.

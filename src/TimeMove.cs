@@ -107,19 +107,16 @@ public class TimeMove : MonoBehaviour
 	
 	void Update () 
 	{
-		bool t;
-		t=true;
-		
 		// A win needs both the victory trigger and an active future time machine, which only
 		// Allonsy turns on.
-		if (victory == t)
+		if (victory == true)
 		{
-			if (futureTardis.active==t)
+			if (futureTardis.active==true)
 				Application.LoadLevel("Win");
 		}
 		
 		// Once both flags are set this runs every frame, reapplying the gate removal.
-		if (futFinal1 == t)
+		if (futFinal1 == true)
 		{
 			if (futFinal2 == true)
 			{
@@ -129,9 +126,9 @@ public class TimeMove : MonoBehaviour
 			}
 		}
 		
-		if (pastFinal1 == t)
+		if (pastFinal1 == true)
 		{
-			if (pastFinal2 == t)
+			if (pastFinal2 == true)
 			{
 				print("hi");
 				RemovePastGateTwo();
@@ -191,10 +188,7 @@ public class TimeMove : MonoBehaviour
 	/// lever and gate.
 	/// </summary>
 	void PastLeverOne () {
-		bool t;
-		t=true;
-		
-		if (leverOneMagic == t)
+		if (leverOneMagic == true)
 		{
 			futureLeverOne.active = true;
 			magicTwo.active = true;

@@ -13,9 +13,7 @@ public class itemfloat : MonoBehaviour {
 	}
 
 	public virtual void  Update (){
-		bool switchon = true;
-		
-		if(bottomHit == switchon){
+		if(bottomHit == true){
 			// The exact match works because MoveTowards lands on the target, not near it.
 			if(gameObject.transform.position == topFloat)
 				bottomHit = false;
