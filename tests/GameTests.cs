@@ -1,4 +1,4 @@
-// One test a job: each loads the example's scene and plays frames through its own frame step.
+// Each test loads the example's scene and plays frames through its own frame step.
 using UnityEngine;
 using Xunit;
 
