@@ -45,7 +45,7 @@ public class Twilight : MonoBehaviour {
 				ChangeDir();
 			}
 			Vector3 pos = gameObject.transform.position;
-			pos.x = gameObject.transform.position.x - (moveSpeed * Time.deltaTime);
+			pos.x = pos.x - (moveSpeed * Time.deltaTime);
 			gameObject.transform.position = pos;
 		}
 		else if((Input.GetKey ("right")) && rightAllow == true){
@@ -60,7 +60,7 @@ public class Twilight : MonoBehaviour {
 		// it and gravity takes over.
 		if((Input.GetKey("up")) && grounded == true){
 			Vector3 pos = gameObject.transform.position;
-			pos.y = gameObject.transform.position.y + (jumpSpeed * Time.deltaTime);
+			pos.y = pos.y + (jumpSpeed * Time.deltaTime);
 			gameObject.transform.position = pos;
 			jumping = true;
 		}		
@@ -73,7 +73,7 @@ public class Twilight : MonoBehaviour {
 	
 	public virtual void  ApplyGravity (){
 		Vector3 pos = gameObject.transform.position;
-		pos.y = gameObject.transform.position.y - (fallSpeed * Time.deltaTime);
+		pos.y = pos.y - (fallSpeed * Time.deltaTime);
 		gameObject.transform.position = pos;
 	}
 	
